@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Hex : MonoBehaviour
+{
+    public HexType type;
+}

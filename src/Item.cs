@@ -1,0 +1,10 @@
+using UnityEngine;
+
+/// <summary>
+/// Asset for what the deck deals.
+/// </summary>
+public class Item : ScriptableObject
+{
+    public string itemName;
+    public ItemType itemType;
+}
