@@ -108,6 +108,8 @@ public class MenuButton : MonoBehaviour, IPointerEnterHandler
     {
         gameplayCanvas.gameObject.SetActive(true);
         pauseCanvas.gameObject.SetActive(false);
+        Time.timeScale = 1;
+        PauseMenu.gameIsPaused = false;
         Debug.Log("Continue");
     }
 

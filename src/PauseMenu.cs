@@ -34,12 +34,12 @@ public class PauseMenu : MonoBehaviour
 
     public void WinGame()
     {
-
+        enabled = false;
     }
 
     public void LoseGame()
     {
-
+        enabled = false;
     }
 
     private void PauseGame()

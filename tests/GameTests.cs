@@ -91,11 +91,12 @@ public class GameTests
     }
 
     [Fact]
-    public void CityWinOpensPerdisteWithAQuote()
+    public void CityWinOpensPerdisteWithAQuoteAndOnlyExitMenuLeavesIt()
     {
-        string[] output = PlayGame(6, Enumerable.Repeat("wait=10", 6).Concat(new[] { "", "Submit", "" }).ToArray());
+        string[] output = PlayGame(6, Enumerable.Repeat("wait=10", 6).Concat(new[] { "", "Escape", "", "Escape", "Submit", "" }).ToArray());
         Seen(output, "timeScale 0", "perdiste shown", "city = 0.5", "selected perdisteExit", "scene Menu", "timeScale 1");
         Assert.Single(output, line => line.StartsWith("perdisteQuote: \""));
+        Assert.DoesNotContain("pause shown", output);
         Assert.DoesNotContain("ganaste shown", output);
     }
 
@@ -107,5 +108,12 @@ public class GameTests
         Seen(output, "timeScale 0", "ganaste shown", "selected ganasteExit");
         Assert.Single(output, line => line.StartsWith("ganasteQuote: \""));
         Assert.DoesNotContain("perdiste shown", output);
+    }
+
+    [Fact]
+    public void ContinueResumesTheGame()
+    {
+        string[] output = PlayGame(0, "Escape", "", "Submit", "", "wait=10", "Escape");
+        Seen(output, "pause shown", "Continue", "timeScale 1", "pause hidden", "year: Year: 2023", "timeScale 0", "pause shown");
     }
 }
