@@ -65,7 +65,7 @@ public static class Program
                 printed.Clear();
             foreach ((string what, string text) in State())
             {
-                if (!printed.TryGetValue(what, out string before) || before != text)
+                if (printed.GetValueOrDefault(what) != text)
                     System.Console.WriteLine(text);
                 printed[what] = text;
             }
