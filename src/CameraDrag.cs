@@ -30,7 +30,6 @@ public class CameraDrag : MonoBehaviour
             float upLimit = (Camera.main.orthographicSize * -0.86f) + 40.86f;
             float downLimit = -upLimit;
 
-            Transform posCamera = Camera.main.transform;
             // Inside bounds the camera moves; outside, one axis per frame is clamped back to its
             // limit instead.
             if (cameraTransform.position.x >= leftLimit && cameraTransform.position.x <= rightLimit && cameraTransform.position.z <= upLimit && cameraTransform.position.z >= downLimit)
@@ -40,21 +39,21 @@ public class CameraDrag : MonoBehaviour
                 Vector3 move = new Vector3(-pos.x * dragSpeed, 0, -pos.y * dragSpeed);
                 transform.Translate(move, Space.World);
             }
-            else if (posCamera.transform.position.x < leftLimit)
+            else if (cameraTransform.position.x < leftLimit)
             {
-                posCamera.position = new Vector3(leftLimit, posCamera.position.y, posCamera.position.z);
+                cameraTransform.position = new Vector3(leftLimit, cameraTransform.position.y, cameraTransform.position.z);
             }
-            else if (posCamera.transform.position.x > rightLimit)
+            else if (cameraTransform.position.x > rightLimit)
             {
-                posCamera.position = new Vector3(rightLimit, posCamera.position.y, posCamera.position.z);
+                cameraTransform.position = new Vector3(rightLimit, cameraTransform.position.y, cameraTransform.position.z);
             }
-            else if (posCamera.transform.position.z > upLimit)
+            else if (cameraTransform.position.z > upLimit)
             {
-                posCamera.position = new Vector3(posCamera.position.x, posCamera.position.y, upLimit);
+                cameraTransform.position = new Vector3(cameraTransform.position.x, cameraTransform.position.y, upLimit);
             }
-            else if (posCamera.transform.position.z < downLimit)
+            else if (cameraTransform.position.z < downLimit)
             {
-                posCamera.position = new Vector3(posCamera.position.x, posCamera.position.y, downLimit);
+                cameraTransform.position = new Vector3(cameraTransform.position.x, cameraTransform.position.y, downLimit);
             }
         }
         else
