@@ -14,9 +14,8 @@ public class TextDefeat : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        // The integer overload of Random.Range excludes the upper bound, so 4 gives 0..3, matching
-        // the four phrases; adding a phrase needs this bound raised too.
-        int randAdvice = Random.Range(0, 4);
+        // The integer overload of Random.Range excludes the upper bound, so this picks any phrase.
+        int randAdvice = Random.Range(0, frases.Length);
         // changeingText must carry a Text component.
         changeingText.GetComponent<Text>().text = frases[randAdvice];
     }

@@ -15,9 +15,8 @@ public class TextVictory : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        // Upper bound is exclusive, so 4 yields 0..3 for the four phrases; keep it equal to
-        // frases.Length.
-        int randAdvice = Random.Range(0, 4);
+        // Upper bound is exclusive, so this picks any of the phrases.
+        int randAdvice = Random.Range(0, frases.Length);
         changeingText.GetComponent<Text>().text = frases[randAdvice];
     }
 
